@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class TweenCamera : MonoBehaviour {
+	private string Pathtotal;
+
+	public GameObject[] Cubes;
+	public  Camera MainCam;
+
+	private Vector3 path;
+	// Use this for initialization
+	void Start () {
+		// Moves the parent, not this object, along the path in world space over 2 s at constant
+		// speed.
+		iTween.MoveTo(gameObject.transform.parent.gameObject, iTween.Hash("path", Pathtotal, "time", 2f,"easetype", "Linear", "islocal", false));	
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+}

@@ -7,7 +7,7 @@ public class CameraDelay : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // CamDelay runs ten seconds after Awake, even while this object is active.
+        // CamDelay turns Cam on ten seconds after Awake.
         Invoke("CamDelay", 10.0F);
         Debug.Log("Cam was delayed");
 
@@ -18,6 +18,6 @@ public class CameraDelay : MonoBehaviour
     }
     void CamDelay()
     {
-        gameObject.SetActive(true);
+        Cam.SetActive(true);
     }
 }

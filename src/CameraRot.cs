@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraRot : MonoBehaviour
 {
-    GameObject CameraPos;
+    public GameObject CameraPos;
 
     // Use this for initialization
     void Start()

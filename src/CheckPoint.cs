@@ -18,6 +18,7 @@ public class CheckPoint : MonoBehaviour
         {
             activated = true;
             print(" CheckPoint Triggered " + index + "name:");
+            CheckPointController.obj.CallTrigger(index, transform.position, transform.eulerAngles);
             if(transform.childCount > 0)
             {
                 eff = transform.GetChild(0).gameObject;

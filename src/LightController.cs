@@ -25,6 +25,7 @@ public class LightController : MonoBehaviour
     {
         if (LightObject == null)
             return;
+        SetIntensity(LightObject.transform.eulerAngles.x);
     }
 
 

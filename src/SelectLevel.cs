@@ -110,7 +110,7 @@ public class SelectLevel : MonoBehaviour
 	public void UnlockAllLevelsInApp()
 	{
 
-		GirlGameConfigs.mee.BUY(2,true);
+		GirlGameConfigs.mee.BUY(1,true);
 	}
 	
 	

@@ -50,7 +50,7 @@ public class Shop : MonoBehaviour
             icn3.transform.GetChild(1).gameObject.SetActive(false);
             icn1.transform.GetChild(1).gameObject.SetActive(false);
             icn1.GetComponent<Button>().interactable = false;
-            // Upgrade.UACInApp is hidden after 3 s, and only if Upgrade.Instance exists by then.
+            // Upgrade.UACInApp is hidden after 3 s, and only if Upgrade.mee exists by then.
             Invoke("DisableButtonsUACInApp",3.0f);
         }
         // The combined pack is disabled only when both ten-slot keys read all ones.
@@ -112,9 +112,9 @@ public class Shop : MonoBehaviour
     }
     public void DisableButtonsUACInApp()
     {
-        if (Upgrade.Instance)
+        if (Upgrade.mee)
         {
-            Upgrade.Instance.UACInApp.gameObject.SetActive(false);
+            Upgrade.mee.UACInApp.gameObject.SetActive(false);
         }
     }
 	public void OnFreeResume() {

@@ -171,13 +171,13 @@ public class Upgrade : MonoBehaviour {
 			Cars [0].SetActive (true);
             if (IsBikeLocked(1))
             {
-                lockrs[1].transform.GetChild(0).gameObject.SetActive(true);
-                lockrs[1].transform.GetChild(1).gameObject.SetActive(false);
+                lockrs[0].transform.GetChild(0).gameObject.SetActive(true);
+                lockrs[0].transform.GetChild(1).gameObject.SetActive(false);
             }
             else
             {
-                lockrs[1].transform.GetChild(0).gameObject.SetActive(false);
-                lockrs[1].transform.GetChild(1).gameObject.SetActive(true);
+                lockrs[0].transform.GetChild(0).gameObject.SetActive(false);
+                lockrs[0].transform.GetChild(1).gameObject.SetActive(true);
             }
 		}
 

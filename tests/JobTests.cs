@@ -238,9 +238,11 @@ public class JobTests : GameTest
 		PlayerPrefs.SetString("noadsdata", "true");
 		Scenes.Launch();
 		UIManager ui = UIManager.Instance;
+		NewUI.Instance.buttons[0].SetActive(true);
 		Page<Menu>(ui.Menu).OnShopClick();
 		Host.Frame(0.02f);
 		Shop shop = Shop.mee;
+		Assert.False(NewUI.Instance.buttons[0].activeSelf);
 		Assert.Equal("$0.99", shop.txt1.text);
 		Assert.Equal("BUY", shop.txt2.text);
 		Assert.False(shop.icn1.GetComponent<Button>().interactable);

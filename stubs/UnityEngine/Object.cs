@@ -34,12 +34,9 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static void Destroy(Object obj)
+		public static void Destroy(GameObject obj)
 		{
-			if (obj is GameObject go)
-				go.Destroy();
-			else
-				obj.destroyed = true;
+			obj.Destroy();
 		}
 
 		public static T FindObjectOfType<T>() where T : Object

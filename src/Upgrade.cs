@@ -173,11 +173,13 @@ public class Upgrade : MonoBehaviour {
             {
                 lockrs[0].transform.GetChild(0).gameObject.SetActive(true);
                 lockrs[0].transform.GetChild(1).gameObject.SetActive(false);
+                selectedCarUnlocked = 0;
             }
             else
             {
                 lockrs[0].transform.GetChild(0).gameObject.SetActive(false);
                 lockrs[0].transform.GetChild(1).gameObject.SetActive(true);
+                selectedCarUnlocked = 1;
             }
 		}
 
@@ -581,7 +583,7 @@ public class Upgrade : MonoBehaviour {
 		Debug.Log ("req unlock bikeno:" +carno);
 		mee.UpdateCoins ();
         print("CoinsUpdated2");
-		selectedCarUnlocked = 1;
+		selectedCarUnlocked = IsBikeLocked(carno) ? 0 : 1;
 		if (RPlayer.Instance) 
 		{
 			RPlayer.Instance.PlayClip1 ();

@@ -173,6 +173,7 @@ public class JobTests : GameTest
 			garage.OnPrevBikeClick();
 		AssertShown(garage, 1, false);
 		Assert.False(garage.prev.interactable);
+		Assert.Equal(1, Upgrade.selectedCarUnlocked);
 	}
 
 	static void AssertShown(Upgrade garage, int car, bool locked)
@@ -204,6 +205,7 @@ public class JobTests : GameTest
 		garage.OnBuyClick(3);
 		Assert.Equal(200, GameManager.SavedCoins);
 		Assert.True(garage.IsBikeLocked(3));
+		Assert.Equal(0, Upgrade.selectedCarUnlocked);
 
 		garage.OnBuyClick(2);
 		Assert.False(garage.IsBikeLocked(2));

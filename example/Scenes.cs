@@ -178,6 +178,7 @@ public static class Scenes
 			Add<Text>("Count", Make("Badge", levels.vids[i]));
 		}
 		levels.unlockbtn = Add<Button>("Unlock All", ui.LevelSelection);
+		levels._displaycoins = Add<Text>("Coins", ui.LevelSelection);
 		levels.MenuSet = Make("Menu Set", root);
 		levels.UpgradeCam = Add<Camera>("Upgrade Camera", root);
 		root.SetActive(true);

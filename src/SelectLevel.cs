@@ -24,7 +24,7 @@ public class SelectLevel : MonoBehaviour
 	
 	int totallevels;
 	
-	Text _displaycoins;
+	public Text _displaycoins;
 
 	string LOCKKEY= "BMXRACERLEVELLOCKS";
 	
@@ -325,12 +325,13 @@ public class SelectLevel : MonoBehaviour
 			else
 			{
 				nlck += lck[i];
-				// Runs on every untouched position, so any call hides the unlock button.
-				obj.unlockbtn.gameObject.SetActive(false);
 			}
 
 			
 		}
+		// The unlock button hides once every level is open.
+		if (nlck == "1111111111")
+			obj.unlockbtn.gameObject.SetActive(false);
 
 		lck = nlck;
 		PlayerPrefs.SetString (LOCKKEY, lck);

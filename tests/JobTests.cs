@@ -123,6 +123,9 @@ public class JobTests : GameTest
 		ui.ShowLevelSelection();
 		levels.OnBackClick();
 		Assert.True(ui.Menu.activeSelf && !ui.LevelSelection.activeSelf);
+		GameManager.SavedCoins = 300;
+		levels.UpdateCoins();
+		Assert.Equal("300", levels._displaycoins.text);
 		ui.ShowLevelSelection();
 		levels.OnCoinsClick();
 		Assert.True(ui.Shop.activeSelf);
@@ -146,6 +149,7 @@ public class JobTests : GameTest
 		Assert.Equal("0", count.text);
 		Assert.True(levels.LIcon[1].GetComponent<Button>().interactable);
 		Assert.Equal("1100000000", PlayerPrefs.GetString(Complete.LOCKKEY));
+		Assert.True(levels.unlockbtn.gameObject.activeSelf);
 	}
 
 	[Fact]

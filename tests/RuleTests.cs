@@ -30,7 +30,7 @@ public class RuleTests : GameTest
 		Assert.True(levels.unlockbtn.gameObject.activeSelf);
 		levels.SetUnlockLevel(4);
 		Assert.Equal("1001000000", PlayerPrefs.GetString(Complete.LOCKKEY));
-		Assert.False(levels.unlockbtn.gameObject.activeSelf);
+		Assert.True(levels.unlockbtn.gameObject.activeSelf);
 		levels.SetLevelLock(1);
 		Assert.Equal("0001000000", PlayerPrefs.GetString(Complete.LOCKKEY));
 	}
@@ -107,6 +107,7 @@ public class RuleTests : GameTest
 		levels.UnlockAllLevelsInApp();
 		Assert.Equal("1111111111", PlayerPrefs.GetString(Complete.LOCKKEY));
 		Assert.True(levels.LIcon[8].GetComponent<Button>().interactable);
+		Assert.False(levels.unlockbtn.gameObject.activeSelf);
 		Assert.False(PlayerPrefs.HasKey(Upgrade.UNLOCKBIKEKEY));
 		Shop.mee.OnUnlockBikesClick();
 		Assert.Equal("1111111111", PlayerPrefs.GetString(Upgrade.UNLOCKBIKEKEY));

@@ -24,20 +24,23 @@ public class Help : MonoBehaviour {
 	{
 		Color col = helpimg.color;
 		float ft =0;
-		while(ft<=10)
+		while(ft<=1)
 		{
 			col.a = ft;
 			helpimg.color = col;
 			yield return new WaitForSeconds(0.1f);
-			ft+=0.01f;
+			ft+=0.1f;
 		}
 	}
 
 	IEnumerator FadeOut()
 	{
+		Color col = helpimg.color;
 		float ft =1;
 		while(ft>0)
 		{
+			col.a = ft;
+			helpimg.color = col;
 			yield return new WaitForSeconds(0.05f);
 			ft-=0.05f;
 		}

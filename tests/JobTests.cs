@@ -472,10 +472,10 @@ public class JobTests : GameTest
 		GameObject go = Build(out Help help);
 		help.helpimg = go.AddComponent<Image>();
 		go.SetActive(true);
-		Host.Run(1f);
-		Assert.InRange(help.helpimg.color.a, 0.05f, 0.15f);
+		Host.Run(1.5f);
+		Assert.Equal(0.9f, help.helpimg.color.a, 4);
 		Assert.False(Requested("Level 2"));
-		Host.Run(2.5f);
+		Host.Run(2f);
 		Assert.Equal("keysetted", PlayerPrefs.GetString("bmxracerhelpkey"));
 		Assert.True(Requested("Level 2"));
 

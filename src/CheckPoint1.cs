@@ -29,10 +29,9 @@ public class CheckPoint1 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		// Any collider entering moves currentCheckpoint here, not only the player.
-		LEVELMANAGER.currentCheckpoint = gameObject;
 		if (other.tag == "Player")
 		{
+			LEVELMANAGER.currentCheckpoint = gameObject;
 			//Set Respawn Point
 			PlayerSavePos = other.gameObject.transform.position;
 

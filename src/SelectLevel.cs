@@ -46,7 +46,7 @@ public class SelectLevel : MonoBehaviour
 	/// </summary>
 	int vidclicklevel = -1;
 	
-	int cuurentWatchIndex;
+	int currentWatchIndex;
 	
 	// Use this for initialization
 	void Start () 
@@ -359,7 +359,7 @@ public class SelectLevel : MonoBehaviour
 		}
 		
 		// Stored 0-based from the 1-based button number.
-		cuurentWatchIndex = bno-1;
+		currentWatchIndex = bno-1;
 		
 		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.videoRewardCoins);
 	}

@@ -50,7 +50,7 @@ public class Upgrade : MonoBehaviour {
     /// Set to 1 when the car last shown or bought is unlocked, and to 0 when it is locked.
     /// </summary>
     public static int selectedCarUnlocked = 0;
-    int cuurentWatchIndex;
+    int currentWatchIndex;
     public static bool IMPOSSCARDRIKEY;
     public Button Fshare;
 
@@ -599,7 +599,7 @@ public class Upgrade : MonoBehaviour {
 			RPlayer.Instance.PlayClip1 ();
 		}
 		// Stored as a zero-based index, e.g. car 4 becomes 3.
-		cuurentWatchIndex = bno - 1;
+		currentWatchIndex = bno - 1;
 			GirlGameConfigs.mee.showAnyRewardedVideo (GTARewardType.videoRewardCoins);
 		
 

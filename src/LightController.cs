@@ -35,11 +35,11 @@ public class LightController : MonoBehaviour
         // endValue. With 0 and 100, angles 30 and 70 both give 0.3.
         if (currentAngle < (endValue - startValue) / 2 + startValue)
         {
-            intensity = currentAngle01(currentAngle, startValue, endValue);
+            intensity = RisingIntensity(currentAngle, startValue, endValue);
         }
         else
         {
-            intensity = currentAngle02(currentAngle, startValue, endValue);
+            intensity = FallingIntensity(currentAngle, startValue, endValue);
         }
 
         if (isLight)
@@ -61,7 +61,7 @@ public class LightController : MonoBehaviour
     /// <summary>
     /// Angles before startValue give 0.
     /// </summary>
-    float currentAngle01(float _current, float sValue, float eValue)
+    float RisingIntensity(float _current, float sValue, float eValue)
     {
         if (_current < sValue)
             return 0;
@@ -69,7 +69,7 @@ public class LightController : MonoBehaviour
 
     }
 
-    float currentAngle02(float _current, float sValue, float eValue)
+    float FallingIntensity(float _current, float sValue, float eValue)
     {
         if (_current > eValue)
             return 0;

@@ -38,7 +38,7 @@ public class GTARacer : MonoBehaviour
     {
         
         // The first car always starts at initPosition, ignoring any saved checkpoint.
-        GameObject track = Instantiate(mycar, initPosition.position, initPosition.rotation);
+        Instantiate(mycar, initPosition.position, initPosition.rotation);
     }
 
     public void Spawn()

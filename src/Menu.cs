@@ -36,11 +36,7 @@ public class Menu : MonoBehaviour
 	
 	void Start ()
 	{	
-		string bikeslocks= PlayerPrefs.GetString("BMXBIKEUNLOCKERSKEY", "11111");
-		
 		PageCount = 1;
-		
-		float aa = 0.1f;
 		
 		if (_displaycoins)
 		{
@@ -181,8 +177,6 @@ public class Menu : MonoBehaviour
 	
 	public void RateUsClick()
 	{
-		RatePopup rp = FindObjectOfType<RatePopup>();
-
 		GirlGameConfigs.mee.rateNow();
 
 	}

@@ -103,7 +103,3 @@ public class BribeviaMoreGames : MonoBehaviour
 		Debug.Log("The maker's more-games page would open here");
 	}
 }
-
-public class RatePopup : MonoBehaviour
-{
-}

@@ -116,7 +116,7 @@ public class Upgrade : MonoBehaviour {
 
 	void OnEnable(){
 
-		if (PlayerPrefs.GetString ("CARUNLOCKERSKEY") == "1111111111") {
+		if (PlayerPrefs.GetString (UNLOCKBIKEKEY) == "1111111111") {
 
 		}
 
